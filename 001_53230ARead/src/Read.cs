@@ -24,9 +24,10 @@ namespace _53230A_Read
                 cntr.WriteString("READ?");
 
                 double[] values = cntr.GetReadings();
+                int i = 0;
                 foreach (double v in values)
                 {
-                    System.Console.Write("{0}{1}", v.ToString(), values.Count() > 0 ? ';' : ' ');
+                    System.Console.Write("{0}{1}", v.ToString(), ++i < values.Count() ? ';' : ' ');
 
                 }
 
