@@ -24,8 +24,8 @@ namespace Query
         return;
 
       // Read only after a query was sent.
-      string resposne = ag53230a.ReadString();
-      string[] parts = resposne.Split(',');
+      string reply = ag53230a.ReadString();
+      string[] parts = reply.Split(',');
       foreach (string response in parts)
         Console.WriteLine(response);
 
